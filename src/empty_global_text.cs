@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class empty_global_text : MonoBehaviour
+{
+	public int time_disable;
+
+	private GUIText textter;
+
+	private bool flag_disable;
+
+	public empty_global_text()
+	{
+		time_disable = 3;
+	}
+
+	public virtual void Start()
+	{
+		textter = (GUIText)((Component)this).gameObject.GetComponent("GUIText");
+	}
+
+	public virtual void Update()
+	{
+		if (textter.text != string.Empty && !flag_disable)
+		{
+			// Set before the coroutine starts so only one clear is pending at a time.
+			flag_disable = true;
+			((MonoBehaviour)this).StartCoroutine_Auto(disable_text());
+		}
+	}
+
+	public virtual IEnumerator disable_text()
+	{
+		yield return (object)new WaitForSeconds((float)time_disable);
+		textter.text = string.Empty;
+		flag_disable = false;
+	}
+}

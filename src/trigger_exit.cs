@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class trigger_exit : MonoBehaviour {
+	
+	public static bool player_activates;
+	public static bool go_on;
+	
+	private trap trap_script;
+	private GameObject player;
+	private bool flag;
+	
+	public void OnEnable(){
+		go_on = true;
+		flag = true;
+	}
+	
+	public void OnDisable(){
+		go_on = false;
+		flag = false;
+	}
+	
+	public void Start(){
+		trap_script = (trap) GameObject.FindGameObjectWithTag("trap").GetComponent("trap");
+		player = GameObject.FindGameObjectWithTag("Player");
+	}
+	
+	/// <summary>
+	/// Only OnDisable clears flag, so the push is applied on every enabled frame.
+	/// </summary>
+	public void Update(){
+		if(flag && player!=null){
+			flag = true;
+			player.rigidbody.AddRelativeForce(Vector3.forward * 10000);
+		}
+	}
+	
+	/// <summary>
+	/// Leaving arms the trap. player_activates lets trap.Update clear it once armed time runs out.
+	/// </summary>
+	public void OnTriggerExit(Collider other){
+		if(other.CompareTag("player_body")){
+			go_on = false;
+			
+			//set the state for trap
+			trap_script.change_active_state();			
+			
+			player_activates = true;
+		}
+	}
+}
