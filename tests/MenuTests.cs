@@ -1,0 +1,72 @@
+using UnityEngine;
+using Xunit;
+
+public class MenuTests {
+	[Fact]
+	public void Main_menu_saves_the_default_car_cycles_the_choice_and_leaves () {
+		Game.Load("main_menu");
+		Assert.Equal(1, PlayerPrefs.GetInt("car_selected"));
+		Assert.True(Game.Get("car1").active);
+		Game.Click("next");
+		Assert.Equal(2, main_menu.car_index);
+		Assert.True(Game.Drew("texture", "level_locked"));
+		Game.Frames(80);
+		Assert.True(Game.Get("car2").active);
+		Game.Click("next");
+		Assert.Equal(1, main_menu.car_index);
+		Assert.False(Game.Drew("texture", "level_locked"));
+		Game.Frames(80);
+		Game.Click("next");
+		Game.Click("play");
+		Assert.Equal(1, main_menu.car_index);
+
+		Game.Load("main_menu");
+		Game.Click("g_plus");
+		Assert.Single(Engine.urls);
+		Game.Click("exit");
+		Game.Frames(45);
+		Assert.False(Engine.quit);
+		Game.Frames(5);
+		Assert.True(Engine.quit);
+
+		Game.Load("main_menu");
+		Game.Click("multiplayer");
+		Assert.Equal("Lobby", Engine.loaded_scene);
+	}
+
+	[Fact]
+	public void Level_carousel_opens_on_the_first_uncleared_level_wraps_and_loads_playable_cards () {
+		Game.Load("main_menu", cleared: 9);
+		Game.Click("play");
+		Assert.False(Game.Get("Player").active);
+		Game.Frames(100);
+		Assert.True(Game.Drew("button", "level10"));
+		Assert.False(Game.Drew("button", "level9"));
+		Game.Click("next");
+		Game.Frames(15);
+		Assert.True(Game.Drew("button", "level1"));
+		Assert.True(Game.Drew("texture", "level_cleared"));
+		Game.Click("prev");
+		Game.Frames(15);
+		Assert.True(Game.Drew("button", "level10"));
+		Game.Click("back");
+		Game.Frames(1);
+		Assert.True(Game.Get("Player").active);
+		Assert.True(Game.Drew("button", "play"));
+
+		Game.Load("main_menu");
+		Game.Click("play");
+		Game.Frames(10);
+		Game.Click("next");
+		Game.Frames(10);
+		Assert.True(Game.Drew("texture", "level_locked"));
+		Game.Click("level2");
+		Game.Frames(1);
+		Assert.Equal("main_menu", Engine.loaded_scene);
+		Game.Click("prev");
+		Game.Frames(10);
+		Game.Click("level1");
+		Assert.Equal("1", Engine.loaded_scene);
+		Assert.Equal(1, main_menu.level_no);
+	}
+}
