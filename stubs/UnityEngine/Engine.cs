@@ -67,6 +67,7 @@ namespace UnityEngine {
 			doomed.Clear();
 			ignored.Clear();
 			drawn.Clear();
+			pending_load = null;
 			scene = name;
 			building = true;
 			try {
