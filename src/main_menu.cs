@@ -140,11 +140,13 @@ public class main_menu : MonoBehaviour
 		if (PlayerPrefs.GetString("Music") == "yes")
 		{
 			isMusicMute = true;
+			GameManager.isMusicMute = true;
 			setting.normal = setting.active;
 		}
 		else
 		{
 			isMusicMute = false;
+			GameManager.isMusicMute = false;
 			setting.normal = setting.focused;
 		}
 		level_cleared = PlayerPrefs.GetInt("level_cleared");
@@ -240,6 +242,7 @@ public class main_menu : MonoBehaviour
 					{
 						car_index = 1;
 					}
+					PlayerPrefs.SetInt("car_selected", car_index);
 				}
 				if (level_cleared < 4 && car_index == 2)
 				{

@@ -8,11 +8,12 @@ using Xunit;
 public static class Game {
 	static Game () { Scenes.Register(); }
 
-	/// <summary>A fresh start of the program on that scene, with the levels cleared so far;
-	/// one frame runs.</summary>
-	public static void Load (string scene, int cleared = 0) {
+	/// <summary>A fresh start of the program on that scene, with the levels cleared so far and
+	/// the music setting saved; one frame runs.</summary>
+	public static void Load (string scene, int cleared = 0, bool music_muted = false) {
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("level_cleared", cleared);
+		PlayerPrefs.SetString("Music", music_muted ? "yes" : "no");
 		Time.timeScale = 1;
 		main_menu.next_state = false;
 		PassingValuesForMultiPlayer.Once = false;

@@ -12,6 +12,10 @@ public class MenuTests {
 		Assert.True(Game.Drew("texture", "level_locked"));
 		Game.Frames(80);
 		Assert.True(Game.Get("car2").active);
+		Engine.Load("main_menu");
+		Game.Frames(1);
+		Assert.Equal(2, main_menu.car_index);
+		Assert.True(Game.Get("car2").active);
 		Game.Click("next");
 		Assert.Equal(1, main_menu.car_index);
 		Assert.False(Game.Drew("texture", "level_locked"));
@@ -32,6 +36,20 @@ public class MenuTests {
 		Game.Load("main_menu");
 		Game.Click("multiplayer");
 		Assert.Equal("Lobby", Engine.loaded_scene);
+	}
+
+	[Fact]
+	public void Saved_music_setting_mutes_the_music_at_start_and_the_setting_button_toggles_it () {
+		Game.Load("main_menu", music_muted: true);
+		Assert.True(Game.Script<AudioSource>("music").mute);
+		Assert.False(Game.Script<AudioSource>("camera").mute);
+		Game.Click("setting");
+		Game.Frames(1);
+		Assert.False(Game.Script<AudioSource>("music").mute);
+		Assert.Equal("no", PlayerPrefs.GetString("Music"));
+		GameManager.isSoundMute = true;
+		Game.Frames(1);
+		Assert.True(Game.Script<AudioSource>("camera").mute);
 	}
 
 	[Fact]
