@@ -153,11 +153,7 @@ namespace UnityEngine {
 			}
 			Time.deltaTime = frame * Time.timeScale;
 			clock += Time.deltaTime;
-			foreach (MonoBehaviour b in behaviours())
-				if (b.gameObject.live && b.enabled && b.awoken && !b.started) {
-					b.started = true;
-					call(b, "Start");
-				}
+			start_pending();
 			broadcast("FixedUpdate");
 			broadcast("Update");
 			foreach (Routine r in routines.ToArray()) {
@@ -201,6 +197,14 @@ namespace UnityEngine {
 					if (c is MonoBehaviour b && !b.destroyed)
 						yield return b;
 		}
+		/// <summary>Start, before a script's first update or contact.</summary>
+		static void start_pending() {
+			foreach (MonoBehaviour b in behaviours())
+				if (b.gameObject.live && b.enabled && b.awoken && !b.started) {
+					b.started = true;
+					call(b, "Start");
+				}
+		}
 		static void broadcast(string message) {
 			foreach (MonoBehaviour b in behaviours())
 				if (b.started && b.enabled && b.gameObject.live)
@@ -237,6 +241,7 @@ namespace UnityEngine {
 			return true;
 		}
 		static void notify(GameObject go, string message, object arg) {
+			start_pending();
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour && go.live)
 					call(c, message, arg);
