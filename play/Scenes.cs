@@ -108,6 +108,7 @@ public static class Scenes {
 		add<Camera>(camera);
 		sounds(camera);
 		add<SmoothFollow>(camera).target = player.transform;
+		add<camera_shake>(camera);
 		Blur blur = add<Blur>(camera);
 		blur.enabled = false;
 		add<StartAppAds>(camera);
@@ -173,6 +174,7 @@ public static class Scenes {
 		add<BoxCollider>(make("body", "body", player));
 		GameObject damage_text = make("damage_text", parent: player, y: 3);
 		add<TextMesh>(damage_text);
+		add<deactive_text>(damage_text);
 		add(add<BoxCollider>(make("player_body", "player_body", player)).gameObject, lobby ? "Player_HealthShow" : "player_health", "text_mesh", damage_text);
 		GameObject score_text = make("score_text", parent: player, y: 4);
 		TextMesh score = add<TextMesh>(score_text);
@@ -207,6 +209,7 @@ public static class Scenes {
 			add<CarExternalInputRandom>(enemy);
 			add<enemy_start>(enemy).mass = 1200;
 			add<remove_bouncy>(enemy).m1 = bouncy;
+			add<enemy_explode>(enemy);
 			GameObject body = make("MainBody", parent: make("ColliderMesh", parent: enemy));
 			add<MeshCollider>(body).material = bouncy;
 			add<remove_material>(body);
