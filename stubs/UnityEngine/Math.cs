@@ -58,7 +58,7 @@ namespace UnityEngine {
 		}
 		static float degrees(double radians) {
 			float d = (float)Math.Round(radians * 180 / Math.PI % 360, 4);
-			return d < 0 ? d + 360 : d;
+			return d < 0 ? d + 360 : d + 0f;
 		}
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
