@@ -39,6 +39,23 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void Menu_cars_slide_and_lower_to_swap_while_the_tyres_spin () {
+		Game.Load("main_menu");
+		Transform player = Game.Get("Player").transform, podium = Game.Get("podium").transform;
+		Vector3 tyres = Game.Get("tyres").transform.localEulerAngles;
+		Game.Click("next");
+		Game.Frames(5);
+		Assert.True(player.position.x > -7);
+		Assert.True(podium.position.y < 13);
+		Assert.NotEqual(tyres.ToString(), Game.Get("tyres").transform.localEulerAngles.ToString());
+		Game.Frames(80);
+		Assert.Equal(-7, player.position.x);
+		Assert.Equal(13, podium.position.y);
+		Assert.True(Game.Get("car2").active && Game.Get("podium_car2").active);
+		Assert.False(Game.Get("car1").active || Game.Get("podium_car1").active);
+	}
+
+	[Fact]
 	public void Saved_music_setting_mutes_the_music_at_start_and_the_setting_button_toggles_it () {
 		Game.Load("main_menu", music_muted: true);
 		Assert.True(Game.Script<AudioSource>("music").mute);
