@@ -17,7 +17,7 @@ namespace UnityEngine {
 
 	public static class Engine {
 		/// <summary>One frame, in seconds of real time.</summary>
-		public const float frame = 0.04f;
+		const float frame = 0.04f;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<string> scene_names = new List<string>();
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
