@@ -3,20 +3,6 @@ using Xunit;
 
 public class ArenaTests {
 	[Fact]
-	public void Hits_play_their_clips_through_the_camera () {
-		Game.Load("1");
-		Game.Fight();
-		Engine.sounds.Clear();
-		Game.Script<Rigidbody>("player").velocity = new Vector3(0, 0, 25);
-		Game.Frames(1);
-		Engine.Enter(Game.Get("enemy1"), Game.Get("player_front"));
-		Game.Script<Rigidbody>("player").velocity = new Vector3(0, 0, 15);
-		Game.Frames(1);
-		Engine.Enter(Game.Get("enemy2"), Game.Get("player_front"));
-		Assert.Equal(new[] { "h_hit", "s_hit" }, Engine.sounds);
-	}
-
-	[Fact]
 	public void ConstrainMotion_stops_only_the_locked_axis () {
 		Game.Load("1");
 		Rigidbody body = Game.Script<Rigidbody>("player");
@@ -112,10 +98,15 @@ public class ArenaTests {
 		Assert.Equal(Color.green, Game.Script<TextMesh>("score_text").color);
 		Assert.Equal(new[] { "s_hit" }, Engine.sounds);
 		Assert.Equal(8, enemy.velocity.z, 3);
+		Game.Script<Rigidbody>("player").velocity = player.forward * 25;
+		Game.Frames(1);
+		Engine.Enter(Game.Get("enemy2"), Game.Get("player_front"));
+		Assert.Equal(600, CarMain.scores);
+		Assert.Equal(new[] { "s_hit", "h_hit" }, Engine.sounds);
 		Game.Script<Rigidbody>("player").velocity = player.forward * 2.5f;
 		Game.Frames(1);
 		Engine.Enter(Game.Get("enemy1"), Game.Get("player_front"));
-		Assert.Equal(200, CarMain.scores);
+		Assert.Equal(600, CarMain.scores);
 	}
 
 	[Fact]
