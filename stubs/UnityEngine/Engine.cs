@@ -34,7 +34,7 @@ namespace UnityEngine {
 		}
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<KeyValuePair<GameObject, double>> doomed = new List<KeyValuePair<GameObject, double>>();
-		static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		internal static readonly List<KeyValuePair<Collider, Collider>> ignored = new List<KeyValuePair<Collider, Collider>>();
 
 		internal static bool mouse_down, mouse_held;
@@ -222,7 +222,7 @@ namespace UnityEngine {
 		/// <summary>Calls a script's method by name, private ones too; a method that returns an
 		/// IEnumerator runs as a coroutine.</summary>
 		internal static bool call(Component c, string name, object arg = null) {
-			string key = c.GetType().FullName + "." + name;
+			(Type, string) key = (c.GetType(), name);
 			if (!methods.TryGetValue(key, out MethodInfo m)) {
 				for (Type t = c.GetType(); m == null && t != typeof(MonoBehaviour); t = t.BaseType)
 					m = Array.Find(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly), x => x.Name == name);
