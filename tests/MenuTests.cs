@@ -72,7 +72,9 @@ public class MenuTests {
 	[Fact]
 	public void Level_carousel_opens_on_the_first_uncleared_level_wraps_and_loads_playable_cards () {
 		Game.Load("main_menu", cleared: 9);
+		Game.Frames(60);
 		Game.Click("play");
+		Assert.Equal("main_menu", Engine.loaded_scene);
 		Assert.False(Game.Get("Player").active);
 		Game.Frames(100);
 		Assert.True(Game.Drew("button", "level10"));

@@ -98,7 +98,8 @@ namespace UnityEngine {
 	public static class GUI {
 		public static Matrix4x4 matrix;
 		public static void Label(Rect position, string text, GUIStyle style) { Engine.draw("label", text, position); }
-		/// <summary>True when this frame's click lies inside the rect under GUI.matrix.</summary>
+		/// <summary>True when this frame's click lies inside the rect under GUI.matrix and no button
+		/// drawn before it in this frame took it.</summary>
 		public static bool Button(Rect position, string text, GUIStyle style) { return Engine.draw("button", style.name, position); }
 		public static void DrawTexture(Rect position, Texture image) { Engine.draw("texture", image.name, position); }
 	}

@@ -39,7 +39,7 @@ namespace UnityEngine {
 
 		internal static bool mouse_down, mouse_held;
 		internal static Vector3 mouse;
-		static bool click_pending, holding;
+		static bool click_pending, holding, gui_click;
 
 		public static readonly List<Drawn> drawn = new List<Drawn>();
 		public static readonly List<string> sounds = new List<string>(), urls = new List<string>(), log = new List<string>();
@@ -171,6 +171,7 @@ namespace UnityEngine {
 			broadcast("LateUpdate");
 			drawn.Clear();
 			GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+			gui_click = mouse_down;
 			broadcast("OnGUI");
 			foreach (GameObject go in objects) {
 				GUITexture t = go.live ? (GUITexture)go.GetComponent(typeof(GUITexture)) : null;
@@ -216,7 +217,10 @@ namespace UnityEngine {
 			if (r.x >= Screen.width || r.y >= Screen.height || r.x + r.width <= 0 || r.y + r.height <= 0)
 				return false;
 			drawn.Add(new Drawn { kind = kind, name = name, rect = r });
-			return mouse_down && r.Contains(new Vector3(mouse.x, Screen.height - mouse.y, 0));
+			if (kind != "button" || !gui_click || !r.Contains(new Vector3(mouse.x, Screen.height - mouse.y, 0)))
+				return false;
+			gui_click = false;
+			return true;
 		}
 
 		/// <summary>Calls a script's method by name, private ones too; a method that returns an
