@@ -197,7 +197,7 @@ public class game_ended : MonoBehaviour
 	{
 		// bd marks the results screen as shown, so a crash after time-up, or a second crash, does
 		// nothing.
-		if (!bd)
+		if (!bd && !flag_time_finished)
 		{
 			((Behaviour)blur).enabled = true;
 			blur.blurSize = 8f;
@@ -248,7 +248,7 @@ public class game_ended : MonoBehaviour
 	public virtual IEnumerator wait_and_end()
 	{
 		yield return (object)new WaitForSeconds(5f);
-		// A crash during the five-second wait has already shown the results, so they are not shown
+		// A crash that ended the round first has already shown the results, so they are not shown
 		// twice.
 		if (!bd)
 		{

@@ -104,14 +104,14 @@ public class game_ended_multiplayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A round with no enemy car left ends at most once, guarded by abc; the tallies are read at
-	/// that moment.
+	/// A round with no enemy car left ends at most once, guarded by abc, and not once the round has
+	/// ended or its time is up; the tallies are read at that moment.
 	/// </summary>
 	public virtual void Update()
 	{
 		if ((UnityEngine.Object)GameObject.FindGameObjectWithTag("enemy_car") == (UnityEngine.Object)null)
 		{
-			if (!abc)
+			if (!abc && !game_ended && !flag_time_finished)
 			{
 				blur.enabled = true;
 				blur.blurSize = 8;
@@ -189,12 +189,12 @@ public class game_ended_multiplayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Timer-expiry path: runs once, decides win or loss from the CarMain tallies, and ends the
-	/// round after a 5 second delay.
+	/// Timer-expiry path: runs once, unless the round has already ended, decides win or loss from
+	/// the CarMain tallies, and ends the round after a 5 second delay.
 	/// </summary>
 	public virtual void time_finished()
 	{
-		if (!flag_time_finished)
+		if (!flag_time_finished && !game_ended)
 		{
 			flag_time_finished = true;
 			blur.enabled = true;
@@ -228,11 +228,12 @@ public class game_ended_multiplayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Crash ends the round at once as a loss; ignored if the round has already ended.
+	/// Crash ends the round at once as a loss; ignored if the round has already ended or its time
+	/// is up.
 	/// </summary>
 	public virtual void player_crashed()
 	{
-		if (!game_ended)
+		if (!game_ended && !flag_time_finished)
 		{
 			blur.enabled = true;
 			blur.blurSize = 8;
@@ -289,8 +290,8 @@ public class game_ended_multiplayer : MonoBehaviour
 
 	public virtual IEnumerator wait_and_end()
 	{
-		// If a crash ended the round during this wait, game_ended is already true and nothing runs
-		// twice.
+		// Nothing else ends the round during this wait, so the results are shown once, as
+		// time_finished decided.
 		yield return new WaitForSeconds(5f);
 		if (!game_ended)
 		{

@@ -80,5 +80,21 @@ public class RoundTests {
 		Assert.True(Game.Drew("texture", "results_bg"));
 		Assert.True(Game.Drew("texture", "level_failed"));
 		Assert.False(Game.Get("player").active);
+		CarMain.enemy_died = CarMain.enemy_trapped = 1;
+		Game.Script<CarMain>("carMain").timer = 0.01f;
+		Game.Frames(1);
+		Assert.True(Game.Drew("texture", "level_failed"));
+		Assert.False(Game.Drew("button", "next"));
+	}
+
+	[Fact]
+	public void Lobby_time_up_with_the_targets_met_stays_won_once_the_cars_are_put_away () {
+		Game.Load("Lobby");
+		Game.Fight();
+		CarMain.enemy_died = CarMain.enemy_trapped = 1;
+		Game.Script<CarMain>("carMain").timer = 0.01f;
+		Game.Frames(130);
+		Assert.True(Game.Drew("texture", "level_successful"));
+		Assert.True(Game.Drew("button", "next"));
 	}
 }
