@@ -25,11 +25,12 @@ public class trigger_exit : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only OnDisable clears flag, so the push is applied on every enabled frame.
+	/// OnEnable sets flag and the first Update clears it, so the push is applied once each time the
+	/// object is enabled.
 	/// </summary>
 	public void Update(){
 		if(flag && player!=null){
-			flag = true;
+			flag = false;
 			player.rigidbody.AddRelativeForce(Vector3.forward * 10000);
 		}
 	}

@@ -64,6 +64,12 @@ public class ArenaTests {
 		Engine.Enter(Game.Get("player_body"), Game.Get("trap_ready"));
 		Assert.False(Game.Get("trap_ready").active);
 		Assert.True(Game.Get("trap_exit").active);
+		for (int i = 0; i < 10; i++)
+			Engine.Hit(Game.Get("player"), Game.Get("floor"));
+		Rigidbody body = Game.Script<Rigidbody>("player");
+		body.velocity = new Vector3(0, 0, 0);
+		Game.Frames(3);
+		Assert.Equal(10000 * 0.02f / 1500, body.velocity.magnitude, 3);
 		Engine.Exit(Game.Get("player_body"), Game.Get("trap_exit"));
 		Assert.True(Game.Get("trap_fire").active);
 		Assert.False(Game.Get("trap_exit").active);
