@@ -150,8 +150,9 @@ public class main_menu : MonoBehaviour
 			setting.normal = setting.focused;
 		}
 		level_cleared = PlayerPrefs.GetInt("level_cleared");
-		// The carousel opens on the first uncleared level, e.g. 3 cleared starts at level 4.
-		if (level_cleared >= 1)
+		// The carousel opens on the first uncleared level, e.g. 3 cleared starts at level 4; with all
+		// cleared it stays on level 1.
+		if (level_cleared >= 1 && level_cleared < max_levels)
 		{
 			level_inc = level_cleared + 1;
 		}
