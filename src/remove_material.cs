@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class remove_material : MonoBehaviour
@@ -22,7 +21,7 @@ public class remove_material : MonoBehaviour
 		// CompareTag already returns bool; the cast changes nothing.
 		if ((bool)((Component)coll.collider).CompareTag("floor"))
 		{
-			MonoBehaviour.print(RuntimeServices.op_Addition("here it is ", ((UnityEngine.Object)((Component)this).gameObject).name));
+			MonoBehaviour.print("here it is " + ((UnityEngine.Object)((Component)this).gameObject).name);
 			((Collider)col).material = (PhysicMaterial)null;
 		}
 	}
