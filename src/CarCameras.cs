@@ -46,10 +46,9 @@ public class CarCameras : MonoBehaviour
         // -1.
         if (this.m_currentFixedCam >= this.FixedCameras.Length)
             this.m_currentFixedCam = -1;
-        int i = 0;
         // Every fixed camera starts off, and Update turns on the current one only while
         // showFixedCams is set.
-        for (int FixedCameras_length = this.FixedCameras.Length; i < FixedCameras_length; i++)
+        for (int i = 0; i < this.FixedCameras.Length; i++)
         {
             this.FixedCameras[i].enabled = false;
         }

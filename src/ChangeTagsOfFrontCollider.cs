@@ -20,9 +20,7 @@ public class ChangeTagsOfFrontCollider : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool flag=true;
-		// The flag variable only exists so the check runs once.
-		if(parent.tag=="enemy_car" && condition==flag)
+		if(parent.tag=="enemy_car" && condition)
 		{
 			this.gameObject.tag="enemy_front";
 			condition=false;

@@ -37,7 +37,7 @@ public class MenageGameStartTimeCountDown : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		flag = true;
-		((Component)Camera.main).SendMessage("before_trap");
+		Camera.main.SendMessage("before_trap");
 		show_text = "3";
 		// Time scale stays 0 until the countdown ends; Update still runs, so the count advances by
 		// frames, not time.
@@ -70,19 +70,19 @@ public class MenageGameStartTimeCountDown : MonoBehaviour
 				timer += 1;
 				if (timer == 1)
 				{
-					((Component)Camera.main).SendMessage("before_trap");
+					Camera.main.SendMessage("before_trap");
 					show_text = "2";
 					timer += 1;
 				}
 				if (timer == 3)
 				{
-					((Component)Camera.main).SendMessage("before_trap");
+					Camera.main.SendMessage("before_trap");
 					show_text = "1";
 					timer += 1;
 				}
 				if (timer == 5)
 				{
-					((Component)Camera.main).SendMessage("power_picked");
+					Camera.main.SendMessage("power_picked");
 					show_text = "FIGHT";
 					timer += 1;
 				}
@@ -95,7 +95,7 @@ public class MenageGameStartTimeCountDown : MonoBehaviour
 					enable_obj();
 					main_script.allow_game = true;
 					PassingValuesForMultiPlayer.Once = false;
-					((Behaviour)this).enabled = false;
+					enabled = false;
 				}
 			}
 			else
@@ -109,46 +109,38 @@ public class MenageGameStartTimeCountDown : MonoBehaviour
 	{
 		// Scales GUI drawn for 1280x800 to the current screen; sx and sy differ when the aspect
 		// ratio differs.
-		float sx = ((float)Screen.width) / native_width;
-		float sy = ((float)Screen.height) / native_height;
+		float sx = Screen.width / native_width;
+		float sy = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		GUI.Label(text_R, show_text, skin.customStyles[3]);
 	}
 
 	public virtual IEnumerator timer1()
 	{
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		show_text = "2";
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		show_text = "1";
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		show_text = "Go";
-		yield return (object)new WaitForSeconds(1.5f);
+		yield return new WaitForSeconds(1.5f);
 		flag_start = true;
 		enable_obj();
 	}
 
 	public virtual void enable_obj()
 	{
-		GameObject val;
-		GameObject[] array = objs;
-		val = default(GameObject);
-		for (int i = 0; i < ((Array)array).Length; i++)
+		foreach (GameObject obj in objs)
 		{
-			val = array[i];
-			val.active = true;
+			obj.active = true;
 		}
 	}
 
 	public virtual void disable_obj()
 	{
-		GameObject val;
-		GameObject[] array = objs;
-		val = default(GameObject);
-		for (int i = 0; i < ((Array)array).Length; i++)
+		foreach (GameObject obj in objs)
 		{
-			val = array[i];
-			val.active = false;
+			obj.active = false;
 		}
 	}
 }

@@ -21,7 +21,7 @@ public class car_selection : MonoBehaviour
 	{
 		flag_changed = false;
 		// main_menu.car_index must be a valid index into cars.
-		last_index = (int)main_menu.car_index;
+		last_index = main_menu.car_index;
 		cars[last_index].active = true;
 	}
 
@@ -35,29 +35,29 @@ public class car_selection : MonoBehaviour
 		{
 			// Lowering starts only above y 1; if the object already sits at or below 1 while
 			// flag_changed is set, neither branch runs.
-			if (!below_extreme && ((double)((Component)this).transform.position.y > 1.0))
+			if (!below_extreme && transform.position.y > 1f)
 			{
-				float y = Mathf.MoveTowards(((Component)this).transform.position.y, 0f, 40f * Time.deltaTime);
-				Vector3 position = ((Component)this).transform.position;
+				float y = Mathf.MoveTowards(transform.position.y, 0f, 40f * Time.deltaTime);
+				Vector3 position = transform.position;
 				position.y = y;
-				((Component)this).transform.position = position;
-				if (((double)((Component)this).transform.position.y < 1.0))
+				transform.position = position;
+				if (transform.position.y < 1f)
 				{
 					below_extreme = true;
 					cars[last_index].active = false;
 					// The car switches while the object is hidden low, so the swap is not seen.
-					last_index = (int)main_menu.car_index;
+					last_index = main_menu.car_index;
 					cars[last_index].active = true;
 				}
 			}
 			else if (below_extreme)
 			{
-				float y2 = Mathf.MoveTowards(((Component)this).transform.position.y, 13f, 40f * Time.deltaTime);
-				Vector3 position2 = ((Component)this).transform.position;
+				float y2 = Mathf.MoveTowards(transform.position.y, 13f, 40f * Time.deltaTime);
+				Vector3 position2 = transform.position;
 				position2.y = y2;
-				((Component)this).transform.position = position2;
+				transform.position = position2;
 				// Exact comparison works because MoveTowards lands exactly on the target.
-				if (((Component)this).transform.position.y == 13f)
+				if (transform.position.y == 13f)
 				{
 					below_extreme = false;
 					flag_changed = false;

@@ -27,7 +27,7 @@ public class car_selection2 : MonoBehaviour
 	public virtual void Start()
 	{
 		flag_move = false;
-		last_index = (int)main_menu.car_index;
+		last_index = main_menu.car_index;
 		cars[last_index].active = true;
 	}
 
@@ -43,32 +43,31 @@ public class car_selection2 : MonoBehaviour
 			{
 				// Lerp(10, 40, 0.3) gives 19 units per second outward; after the jump shower is 40
 				// so the inward speed is Lerp(40, 10, 0.3) = 31.
-				float x = Mathf.MoveTowards(((Component)this).transform.position.x, 26f, Mathf.Lerp(shower, 40f, 0.3f) * Time.deltaTime);
-				Vector3 position = ((Component)this).transform.position;
+				float x = Mathf.MoveTowards(transform.position.x, 26f, Mathf.Lerp(shower, 40f, 0.3f) * Time.deltaTime);
+				Vector3 position = transform.position;
 				position.x = x;
-				((Component)this).transform.position = position;
-				if (((double)((Component)this).transform.position.x > 24.0))
+				transform.position = position;
+				if (transform.position.x > 24f)
 				{
 					below_extreme = true;
 					cars[last_index].active = false;
-					last_index = (int)main_menu.car_index;
+					last_index = main_menu.car_index;
 					cars[last_index].active = true;
 					// Placing the object at -40 makes the new car enter from the opposite side.
-					int num = -40;
-					Vector3 position2 = ((Component)this).transform.position;
-					position2.x = num;
-					((Component)this).transform.position = position2;
+					Vector3 position2 = transform.position;
+					position2.x = -40;
+					transform.position = position2;
 					shower = 40f;
 				}
 			}
 			else if (below_extreme)
 			{
-				float x2 = Mathf.MoveTowards(((Component)this).transform.position.x, -7f, Mathf.Lerp(shower, 10f, 0.3f) * Time.deltaTime);
-				Vector3 position3 = ((Component)this).transform.position;
+				float x2 = Mathf.MoveTowards(transform.position.x, -7f, Mathf.Lerp(shower, 10f, 0.3f) * Time.deltaTime);
+				Vector3 position3 = transform.position;
 				position3.x = x2;
-				((Component)this).transform.position = position3;
+				transform.position = position3;
 				// Exact comparison works because MoveTowards reaches -7 exactly.
-				if (((Component)this).transform.position.x == -7f)
+				if (transform.position.x == -7f)
 				{
 					below_extreme = false;
 					flag_move = false;

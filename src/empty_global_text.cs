@@ -19,7 +19,7 @@ public class empty_global_text : MonoBehaviour
 
 	public virtual void Start()
 	{
-		textter = (GUIText)((Component)this).gameObject.GetComponent("GUIText");
+		textter = (GUIText)gameObject.GetComponent("GUIText");
 	}
 
 	public virtual void Update()
@@ -28,13 +28,13 @@ public class empty_global_text : MonoBehaviour
 		{
 			// Set before the coroutine starts so only one clear is pending at a time.
 			flag_disable = true;
-			((MonoBehaviour)this).StartCoroutine_Auto(disable_text());
+			StartCoroutine(disable_text());
 		}
 	}
 
 	public virtual IEnumerator disable_text()
 	{
-		yield return (object)new WaitForSeconds((float)time_disable);
+		yield return new WaitForSeconds(time_disable);
 		textter.text = string.Empty;
 		flag_disable = false;
 	}

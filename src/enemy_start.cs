@@ -37,8 +37,7 @@ public virtual void Start () {
 		transform.eulerAngles = angles;
 	}
 	
-	Transform foundChild = this.gameObject.transform.FindChild("ColliderMesh");
-	col_obj = foundChild.gameObject;
+	col_obj = transform.FindChild("ColliderMesh").gameObject;
 	// Kept off during the entry until complete_task.
 	col_obj.active = false;
 	

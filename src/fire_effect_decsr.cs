@@ -3,7 +3,7 @@ using UnityEngine;
 public class fire_effect_decsr : MonoBehaviour {
 
 	public ParticleSystem par_sys;
-	public static bool flag_enabled=new bool();
+	public static bool flag_enabled;
 	private CarMain main_script;
 	private float temp_size;
 	

@@ -104,22 +104,22 @@ public class game_ended : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float sx = ((float)Screen.width) / native_width;
-		float sy = ((float)Screen.height) / native_height;
+		float sx = Screen.width / native_width;
+		float sy = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (bd)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), (Texture)bg);
+			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
 			// Casting to int each frame truncates a step below one unit, so these temp counters
 			// may never move and are not displayed.
-			car_destroyed_temp = (int)Mathf.MoveTowards((float)car_destroyed_temp, (float)car_destroyed, 200f * Time.deltaTime);
-			car_trapped_temp = (int)Mathf.MoveTowards((float)car_trapped_temp, (float)car_trapped, 200f * Time.deltaTime);
-			car_hitted_temp = (int)Mathf.MoveTowards((float)car_hitted_temp, (float)car_hitted, 200f * Time.deltaTime);
+			car_destroyed_temp = (int)Mathf.MoveTowards(car_destroyed_temp, car_destroyed, 200f * Time.deltaTime);
+			car_trapped_temp = (int)Mathf.MoveTowards(car_trapped_temp, car_trapped, 200f * Time.deltaTime);
+			car_hitted_temp = (int)Mathf.MoveTowards(car_hitted_temp, car_hitted, 200f * Time.deltaTime);
 			// The total counts up at speed units per second; the buttons appear only once it
 			// reaches total_scores.
 			if (total_scores_temp != total_scores)
 			{
-				total_scores_temp = (int)Mathf.MoveTowards((float)total_scores_temp, (float)total_scores, speed * Time.deltaTime);
+				total_scores_temp = (int)Mathf.MoveTowards(total_scores_temp, total_scores, speed * Time.deltaTime);
 			}
 			GUI.Label(total_scoreR, total_scores_temp.ToString(), skin.customStyles[4]);
 			GUI.Label(car_destroyedR, car_destroyed.ToString(), skin.customStyles[4]);
@@ -137,7 +137,7 @@ public class game_ended : MonoBehaviour
 				}
 				if (game_status)
 				{
-					GUI.DrawTexture(level_successfulR, (Texture)level_successful);
+					GUI.DrawTexture(level_successfulR, level_successful);
 					if (GUI.Button(nextR, string.Empty, next))
 					{
 						// Tells the main menu to advance to the next level after loading.
@@ -147,7 +147,7 @@ public class game_ended : MonoBehaviour
 				}
 				else
 				{
-					GUI.DrawTexture(level_failedR, (Texture)level_failed);
+					GUI.DrawTexture(level_failedR, level_failed);
 				}
 			}
 		}
@@ -159,7 +159,7 @@ public class game_ended : MonoBehaviour
 		if (!flag_time_finished)
 		{
 			flag_time_finished = true;
-			((Behaviour)blur).enabled = true;
+			blur.enabled = true;
 			blur.blurSize = 8f;
 			// Winning needs at least enemies_to_kill destroyed and at least enemies_to_trap
 			// trapped.
@@ -181,14 +181,14 @@ public class game_ended : MonoBehaviour
 			if (!game_status)
 			{
 				textter.text = "Time Up";
-				((Component)Camera.main).SendMessage("power_picked");
+				Camera.main.SendMessage("power_picked");
 			}
 			else
 			{
 				textter.text = "You Won";
-				((Component)Camera.main).SendMessage("power_picked");
+				Camera.main.SendMessage("power_picked");
 			}
-			((MonoBehaviour)this).StartCoroutine_Auto(wait_and_end());
+			StartCoroutine(wait_and_end());
 		}
 	}
 
@@ -198,7 +198,7 @@ public class game_ended : MonoBehaviour
 		// nothing.
 		if (!bd && !flag_time_finished)
 		{
-			((Behaviour)blur).enabled = true;
+			blur.enabled = true;
 			blur.blurSize = 8f;
 			bd = true;
 			car_destroyed = CarMain.enemy_died;
@@ -212,7 +212,7 @@ public class game_ended : MonoBehaviour
 
 	public virtual void disable_objects()
 	{
-		int num = (int)main_menu.level_no;
+		int num = main_menu.level_no;
 		int num2 = PlayerPrefs.GetInt("level_cleared");
 		// level_cleared only rises, and only on a win; replaying an earlier level keeps the higher
 		// value.
@@ -222,22 +222,20 @@ public class game_ended : MonoBehaviour
 		}
 		// Count-up speed is total minus 100 with a floor of 500, e.g. 400 gives 500 and 2000 gives
 		// 1900 per second.
-		speed = (float)total_scores - 100f;
-		if (!(speed >= 500f))
+		speed = total_scores - 100f;
+		if (speed < 500f)
 		{
 			speed = 500f;
 		}
-		GameObject[] array = objs_to_disable;
-		foreach (GameObject val in array)
+		foreach (GameObject obj in objs_to_disable)
 		{
-			val.active = false;
+			obj.active = false;
 		}
-		GameObject[] array2 = GameObject.FindGameObjectsWithTag("enemy_car");
-		foreach (GameObject val2 in array2)
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy_car"))
 		{
-			val2.active = false;
+			enemy.active = false;
 		}
-		if ((UnityEngine.Object)player != (UnityEngine.Object)null)
+		if (player != null)
 		{
 			player.active = false;
 		}
@@ -246,7 +244,7 @@ public class game_ended : MonoBehaviour
 
 	public virtual IEnumerator wait_and_end()
 	{
-		yield return (object)new WaitForSeconds(5f);
+		yield return new WaitForSeconds(5f);
 		// A crash that ended the round first has already shown the results, so they are not shown
 		// twice.
 		if (!bd)

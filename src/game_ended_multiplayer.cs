@@ -109,7 +109,7 @@ public class game_ended_multiplayer : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if ((UnityEngine.Object)GameObject.FindGameObjectWithTag("enemy_car") == (UnityEngine.Object)null)
+		if (GameObject.FindGameObjectWithTag("enemy_car") == null)
 		{
 			if (!abc && !game_ended && !flag_time_finished)
 			{
@@ -133,8 +133,8 @@ public class game_ended_multiplayer : MonoBehaviour
 	{
 		// GUI is laid out for 1280x800 and stretched per axis, so a 1920x1080 screen scales by 1.5
 		// and 1.35.
-		float num = (float)Screen.width / native_width;
-		float num2 = (float)Screen.height / native_height;
+		float num = Screen.width / native_width;
+		float num2 = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
 		if (game_ended)
 		{
@@ -257,31 +257,25 @@ public class game_ended_multiplayer : MonoBehaviour
 		int @int = PlayerPrefs.GetInt("level_cleared");
 		if (game_status && num > @int)
 		{
-			// Post-increment stores the current level number, not the next one; progress only
-			// rises when this level beats the saved value.
-			PlayerPrefs.SetInt("level_cleared", num++);
+			PlayerPrefs.SetInt("level_cleared", num);
 		}
 		// Count-up speed is total minus 100 per second with a floor of 500, e.g. 2100 points takes
 		// about a second, 300 points uses 500.
 		speed = total_scores - 100;
-		if (!(speed >= 500f))
+		if (speed < 500f)
 		{
 			speed = 500f;
 		}
-		GameObject[] array = objs_to_disable;
-		GameObject[] array2 = array;
-		foreach (GameObject gameObject in array2)
+		foreach (GameObject obj in objs_to_disable)
 		{
-			gameObject.active = false;
+			obj.active = false;
 		}
-		GameObject[] array3 = GameObject.FindGameObjectsWithTag("enemy_car");
-		GameObject[] array4 = array3;
-		foreach (GameObject gameObject2 in array4)
+		foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("enemy_car"))
 		{
-			gameObject2.active = false;
+			enemy.active = false;
 		}
 		// The player may already be gone by now, hence the null check.
-		if ((UnityEngine.Object)player != (UnityEngine.Object)null)
+		if (player != null)
 		{
 			player.active = false;
 		}

@@ -92,7 +92,7 @@ public class game_play_effects : MonoBehaviour
 			turbo_tex.enabled = false;
 			acc_tex.enabled = false;
 		}
-		else if (flag_paused && !(Time.timeScale <= 0f))
+		else if (flag_paused && Time.timeScale > 0f)
 		{
 			flag_paused = false;
 			hand_tex.enabled = true;

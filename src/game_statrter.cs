@@ -89,8 +89,8 @@ public class game_statrter : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = (float)Screen.width / native_width;
-		float num2 = (float)Screen.height / native_height;
+		float num = Screen.width / native_width;
+		float num2 = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
 		GUI.Label(text_R, show_text, skin.customStyles[3]);
 	}
@@ -113,21 +113,17 @@ public class game_statrter : MonoBehaviour
 
 	public virtual void enable_obj()
 	{
-		GameObject[] array = objs;
-		GameObject[] array2 = array;
-		foreach (GameObject gameObject in array2)
+		foreach (GameObject obj in objs)
 		{
-			gameObject.active = true;
+			obj.active = true;
 		}
 	}
 
 	public virtual void disable_obj()
 	{
-		GameObject[] array = objs;
-		GameObject[] array2 = array;
-		foreach (GameObject gameObject in array2)
+		foreach (GameObject obj in objs)
 		{
-			gameObject.active = false;
+			obj.active = false;
 		}
 	}
 

@@ -127,7 +127,7 @@ public class main_menu : MonoBehaviour
 		{
 			car_index = @int;
 		}
-		UnityEngine.Object.Destroy(GameObject.Find("Lobby"));
+		Destroy(GameObject.Find("Lobby"));
 	}
 
 	public virtual void Start()
@@ -188,8 +188,8 @@ public class main_menu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = (float)Screen.width / native_width;
-		float num2 = (float)Screen.height / native_height;
+		float num = Screen.width / native_width;
+		float num2 = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
 		if (!is_level_selection && !is_car_selection)
 		{
@@ -263,7 +263,7 @@ public class main_menu : MonoBehaviour
 				{
 					// Card x is 330 + i * 1000 minus the carousel offset, so the current level
 					// sits at x 330.
-					if (GUI.Button(new Rect((float)(330 + i * 1000) - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
+					if (GUI.Button(new Rect(330 + i * 1000 - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
 					{
 						level_no = i;
 						// Level scenes are loaded by their number as the scene name.
@@ -273,21 +273,21 @@ public class main_menu : MonoBehaviour
 				else if (i > level_cleared)
 				{
 					// Locked levels draw a button that does nothing plus a lock overlay.
-					if (GUI.Button(new Rect((float)(330 + i * 1000) - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
+					if (GUI.Button(new Rect(330 + i * 1000 - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
 					{
 					}
-					GUI.DrawTexture(new Rect((float)(716 + i * 1000) - level_lerper, 192f, 271f, 274f), level_locked_tex);
+					GUI.DrawTexture(new Rect(716 + i * 1000 - level_lerper, 192f, 271f, 274f), level_locked_tex);
 				}
 				// Cleared levels can be replayed; level_no feeds the progress save on the end
 				// screen.
 				if (i <= level_cleared)
 				{
-					if (GUI.Button(new Rect((float)(330 + i * 1000) - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
+					if (GUI.Button(new Rect(330 + i * 1000 - level_lerper, 240f, 600f, 400f), string.Empty, level[i]))
 					{
 						level_no = i;
 						Application.LoadLevel(i.ToString());
 					}
-					GUI.DrawTexture(new Rect((float)(716 + i * 1000) - level_lerper, 192f, 271f, 274f), level_cleared_tex);
+					GUI.DrawTexture(new Rect(716 + i * 1000 - level_lerper, 192f, 271f, 274f), level_cleared_tex);
 				}
 			}
 			if (GUI.Button(level_nextR, string.Empty, next))

@@ -13,7 +13,7 @@ public class player_died : MonoBehaviour {
 		// Guards against repeated calls spawning several wrecks before Destroy takes effect.
 		if(flag_dead==false){
 			flag_dead=true;
-			GameObject temp= Instantiate(player_dead_prefab,transform.position,Quaternion.identity) as GameObject;
+			Instantiate(player_dead_prefab,transform.position,Quaternion.identity);
 			Instantiate(explosion,transform.position,Quaternion.identity);
 			Destroy(this.gameObject);
 		}

@@ -17,7 +17,6 @@ public class player_died_car : MonoBehaviour {
 		player=GameObject.FindGameObjectWithTag("Player");
 		// Starts at 0.01 time scale, and Update eases it back towards 1.
 		Time.timeScale=slow_motion;
-		Vector3 storer=Camera.main.transform.forward;
 		Destroy(this.gameObject,45);
 		game_ending_obj=GameObject.FindGameObjectWithTag("game_ender");
 		textter=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");

@@ -18,34 +18,34 @@ public class remove_bouncy : MonoBehaviour
 	{
 		// Expects a child at ColliderMesh/MainBody carrying a MeshCollider; without it mat is null
 		// and Update fails once the height check passes.
-		Transform val = ((Component)this).gameObject.transform.FindChild("ColliderMesh/MainBody");
-		mat = (MeshCollider)((Component)val).gameObject.GetComponent("MeshCollider");
+		Transform val = gameObject.transform.FindChild("ColliderMesh/MainBody");
+		mat = (MeshCollider)val.gameObject.GetComponent("MeshCollider");
 		flag = false;
 	}
 
 	public virtual void Update()
 	{
-		if (((double)((Component)this).transform.position.y > 15.0) && !flag)
+		if (transform.position.y > 15f && !flag)
 		{
 			flag = true;
-			((Collider)mat).material = (PhysicMaterial)null;
+			mat.material = null;
 			Invoke("place_material_again", 3f);
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if ((bool)((Component)other).CompareTag("floor") && !flag)
+		if (other.CompareTag("floor") && !flag)
 		{
 			flag = true;
-			((Collider)mat).material = (PhysicMaterial)null;
+			mat.material = null;
 			Invoke("place_material_again", 3f);
 		}
 	}
 
 	public virtual void place_material_again()
 	{
-		((Collider)mat).material = m1;
+		mat.material = m1;
 		flag = false;
 	}
 }

@@ -8,21 +8,20 @@ public class remove_material : MonoBehaviour
 
 	public virtual void Start()
 	{
-		col = (MeshCollider)((Component)this).gameObject.GetComponent("MeshCollider");
+		col = (MeshCollider)gameObject.GetComponent("MeshCollider");
 	}
 
 	public virtual void remove_m()
 	{
-		((Collider)col).material = (PhysicMaterial)null;
+		col.material = null;
 	}
 
 	public virtual void OnCollisionEnter(Collision coll)
 	{
-		// CompareTag already returns bool; the cast changes nothing.
-		if ((bool)((Component)coll.collider).CompareTag("floor"))
+		if (coll.collider.CompareTag("floor"))
 		{
-			MonoBehaviour.print("here it is " + ((UnityEngine.Object)((Component)this).gameObject).name);
-			((Collider)col).material = (PhysicMaterial)null;
+			print("here it is " + gameObject.name);
+			col.material = null;
 		}
 	}
 }

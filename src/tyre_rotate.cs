@@ -10,6 +10,6 @@ public class tyre_rotate : MonoBehaviour
 
 	public virtual void Update()
 	{
-		((Component)this).transform.Rotate(10f, 0f, 0f);
+		transform.Rotate(10f, 0f, 0f);
 	}
 }

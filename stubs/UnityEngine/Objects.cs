@@ -110,7 +110,6 @@ namespace UnityEngine {
 		internal bool awoken, started;
 
 		public void StartCoroutine(IEnumerator routine) { Engine.start_routine(this, routine); }
-		public void StartCoroutine_Auto(IEnumerator routine) { StartCoroutine(routine); }
 		public void Invoke(string methodName, float time) { Engine.invoke(this, methodName, time); }
 		public static void print(object message) { Engine.log.Add("print " + message); }
 	}
