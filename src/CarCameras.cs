@@ -59,9 +59,9 @@ public class CarCameras : MonoBehaviour
         if (this.MirrorRear)
             this.MirrorRear.enabled = false;
         if (this.DriverFront) {
-            CamFreeView camaux = DriverFront.GetComponent(typeof(CamFreeView)) as CamFreeView;
-            if (camaux)
-                camaux.enabled = false;
+            CamFreeView freeView = DriverFront.GetComponent(typeof(CamFreeView)) as CamFreeView;
+            if (freeView)
+                freeView.enabled = false;
             // Captured at start, so getDriverViewAngles returns the initial local angles.
             this.m_DriverViewAngles = this.DriverFront.localEulerAngles;
         }

@@ -17,11 +17,11 @@ public class car_selection2 : MonoBehaviour
 
 	private bool below_extreme;
 
-	private float shower;
+	private float slide_speed;
 
 	public car_selection2()
 	{
-		shower = 10f;
+		slide_speed = 10f;
 	}
 
 	public virtual void Start()
@@ -41,9 +41,9 @@ public class car_selection2 : MonoBehaviour
 		{
 			if (!below_extreme)
 			{
-				// Lerp(10, 40, 0.3) gives 19 units per second outward; after the jump shower is 40
-				// so the inward speed is Lerp(40, 10, 0.3) = 31.
-				float x = Mathf.MoveTowards(transform.position.x, 26f, Mathf.Lerp(shower, 40f, 0.3f) * Time.deltaTime);
+				// Lerp(10, 40, 0.3) gives 19 units per second outward; after the jump slide_speed is
+				// 40 so the inward speed is Lerp(40, 10, 0.3) = 31.
+				float x = Mathf.MoveTowards(transform.position.x, 26f, Mathf.Lerp(slide_speed, 40f, 0.3f) * Time.deltaTime);
 				Vector3 position = transform.position;
 				position.x = x;
 				transform.position = position;
@@ -57,12 +57,12 @@ public class car_selection2 : MonoBehaviour
 					Vector3 position2 = transform.position;
 					position2.x = -40;
 					transform.position = position2;
-					shower = 40f;
+					slide_speed = 40f;
 				}
 			}
 			else if (below_extreme)
 			{
-				float x2 = Mathf.MoveTowards(transform.position.x, -7f, Mathf.Lerp(shower, 10f, 0.3f) * Time.deltaTime);
+				float x2 = Mathf.MoveTowards(transform.position.x, -7f, Mathf.Lerp(slide_speed, 10f, 0.3f) * Time.deltaTime);
 				Vector3 position3 = transform.position;
 				position3.x = x2;
 				transform.position = position3;
@@ -71,7 +71,7 @@ public class car_selection2 : MonoBehaviour
 				{
 					below_extreme = false;
 					flag_move = false;
-					shower = 10f;
+					slide_speed = 10f;
 				}
 			}
 		}

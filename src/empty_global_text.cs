@@ -8,7 +8,7 @@ public class empty_global_text : MonoBehaviour
 {
 	public int time_disable;
 
-	private GUIText textter;
+	private GUIText global_text;
 
 	private bool flag_disable;
 
@@ -19,12 +19,12 @@ public class empty_global_text : MonoBehaviour
 
 	public virtual void Start()
 	{
-		textter = (GUIText)gameObject.GetComponent("GUIText");
+		global_text = (GUIText)gameObject.GetComponent("GUIText");
 	}
 
 	public virtual void Update()
 	{
-		if (textter.text != string.Empty && !flag_disable)
+		if (global_text.text != string.Empty && !flag_disable)
 		{
 			// Set before the coroutine starts so only one clear is pending at a time.
 			flag_disable = true;
@@ -35,7 +35,7 @@ public class empty_global_text : MonoBehaviour
 	public virtual IEnumerator disable_text()
 	{
 		yield return new WaitForSeconds(time_disable);
-		textter.text = string.Empty;
+		global_text.text = string.Empty;
 		flag_disable = false;
 	}
 }

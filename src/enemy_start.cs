@@ -2,8 +2,8 @@ using UnityEngine;
 		[System.Serializable]
 public class enemy_start : MonoBehaviour {
 
-private CarExternalInputRandom com1;
- private CarControl com2;
+private CarExternalInputRandom random_input;
+ private CarControl car_control;
 private bool flag_done;
 private int counter;
 private bool is_enabled;
@@ -12,14 +12,14 @@ public float mass;
 private GameObject col_obj;
 
 public virtual void OnEnable(){
-	if(com1 == null) com1 = (CarExternalInputRandom)gameObject.GetComponent("CarExternalInputRandom");
-	if(com2 == null) com2 = (CarControl)gameObject.GetComponent("CarControl");
+	if(random_input == null) random_input = (CarExternalInputRandom)gameObject.GetComponent("CarExternalInputRandom");
+	if(car_control == null) car_control = (CarControl)gameObject.GetComponent("CarControl");
 	
 	// Driving stays off until the car touches the floor; OnEnable runs before Start, so this holds
 	// from the first frame.
-	com2.enabled = false;
+	car_control.enabled = false;
 	rigidbody.mass = mass;
-	com1.flag_reset = false;
+	random_input.flag_reset = false;
 	
 	is_enabled = true;
 }
@@ -82,9 +82,9 @@ public virtual void OnCollisionEnter(Collision col){
 		angles.z = 0;
 		transform.eulerAngles = angles;
 		flag_done = true;
-		com2.enabled = true;
+		car_control.enabled = true;
 		
-		com1.flag_reset = true;
+		random_input.flag_reset = true;
 		is_enabled = false;
 		// The collision mesh comes back one second after landing, in complete_task, and then this
 		// script turns itself off.

@@ -15,9 +15,9 @@ public class game_ended : MonoBehaviour
 
 	private bool game_status;
 
-	private bool bd;
+	private bool results_shown;
 
-	private GUIText textter;
+	private GUIText global_text;
 
 	private GameObject main_obj;
 
@@ -93,7 +93,7 @@ public class game_ended : MonoBehaviour
 
 	public virtual void Start()
 	{
-		textter = (GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text = (GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 		main_obj = GameObject.FindGameObjectWithTag("carMain");
 		player = GameObject.FindGameObjectWithTag("Player");
 	}
@@ -107,7 +107,7 @@ public class game_ended : MonoBehaviour
 		float sx = Screen.width / native_width;
 		float sy = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
-		if (bd)
+		if (results_shown)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
 			// Casting to int each frame truncates a step below one unit, so these temp counters
@@ -180,12 +180,12 @@ public class game_ended : MonoBehaviour
 			main_obj.active = false;
 			if (!game_status)
 			{
-				textter.text = "Time Up";
+				global_text.text = "Time Up";
 				Camera.main.SendMessage("power_picked");
 			}
 			else
 			{
-				textter.text = "You Won";
+				global_text.text = "You Won";
 				Camera.main.SendMessage("power_picked");
 			}
 			StartCoroutine(wait_and_end());
@@ -194,13 +194,12 @@ public class game_ended : MonoBehaviour
 
 	public virtual void player_crashed()
 	{
-		// bd marks the results screen as shown, so a crash after time-up, or a second crash, does
-		// nothing.
-		if (!bd && !flag_time_finished)
+		// A crash after time-up, or after the results are shown, does nothing.
+		if (!results_shown && !flag_time_finished)
 		{
 			blur.enabled = true;
 			blur.blurSize = 8f;
-			bd = true;
+			results_shown = true;
 			car_destroyed = CarMain.enemy_died;
 			car_trapped = CarMain.enemy_trapped;
 			car_hitted = car_destroyed - car_trapped;
@@ -212,13 +211,13 @@ public class game_ended : MonoBehaviour
 
 	public virtual void disable_objects()
 	{
-		int num = main_menu.level_no;
-		int num2 = PlayerPrefs.GetInt("level_cleared");
+		int level = main_menu.level_no;
+		int cleared = PlayerPrefs.GetInt("level_cleared");
 		// level_cleared only rises, and only on a win; replaying an earlier level keeps the higher
 		// value.
-		if (game_status && num > num2)
+		if (game_status && level > cleared)
 		{
-			PlayerPrefs.SetInt("level_cleared", num);
+			PlayerPrefs.SetInt("level_cleared", level);
 		}
 		// Count-up speed is total minus 100 with a floor of 500, e.g. 400 gives 500 and 2000 gives
 		// 1900 per second.
@@ -247,9 +246,9 @@ public class game_ended : MonoBehaviour
 		yield return new WaitForSeconds(5f);
 		// A crash that ended the round first has already shown the results, so they are not shown
 		// twice.
-		if (!bd)
+		if (!results_shown)
 		{
-			bd = true;
+			results_shown = true;
 			disable_objects();
 		}
 	}

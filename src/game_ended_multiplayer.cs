@@ -19,7 +19,7 @@ public class game_ended_multiplayer : MonoBehaviour
 
 	public bool game_ended;
 
-	private GUIText textter;
+	private GUIText global_text;
 
 	private GameObject main_obj;
 
@@ -98,7 +98,7 @@ public class game_ended_multiplayer : MonoBehaviour
 
 	public virtual void Start()
 	{
-		textter = (GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text = (GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 		main_obj = GameObject.FindGameObjectWithTag("carMain");
 		player = GameObject.FindGameObjectWithTag("Player");
 	}
@@ -133,9 +133,9 @@ public class game_ended_multiplayer : MonoBehaviour
 	{
 		// GUI is laid out for 1280x800 and stretched per axis, so a 1920x1080 screen scales by 1.5
 		// and 1.35.
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		float sx = Screen.width / native_width;
+		float sy = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (game_ended)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
@@ -215,12 +215,12 @@ public class game_ended_multiplayer : MonoBehaviour
 			main_obj.active = false;
 			if (!game_status)
 			{
-				textter.text = "Time Up";
+				global_text.text = "Time Up";
 				Camera.main.SendMessage("power_picked");
 			}
 			else
 			{
-				textter.text = "You Won";
+				global_text.text = "You Won";
 				Camera.main.SendMessage("power_picked");
 			}
 			StartCoroutine(wait_and_end());
@@ -253,11 +253,11 @@ public class game_ended_multiplayer : MonoBehaviour
 	/// </summary>
 	public virtual void disable_objects()
 	{
-		int num = main_menu.level_no;
-		int @int = PlayerPrefs.GetInt("level_cleared");
-		if (game_status && num > @int)
+		int level = main_menu.level_no;
+		int cleared = PlayerPrefs.GetInt("level_cleared");
+		if (game_status && level > cleared)
 		{
-			PlayerPrefs.SetInt("level_cleared", num);
+			PlayerPrefs.SetInt("level_cleared", level);
 		}
 		// Count-up speed is total minus 100 per second with a floor of 500, e.g. 2100 points takes
 		// about a second, 300 points uses 500.
@@ -296,8 +296,8 @@ public class game_ended_multiplayer : MonoBehaviour
 
 	public virtual void Show()
 	{
-		GameObject gameObject = new GameObject();
-		gameObject.AddComponent("AdmobInterstitial");
+		GameObject ad_holder = new GameObject();
+		ad_holder.AddComponent("AdmobInterstitial");
 	}
 
 	public virtual void Main()

@@ -89,9 +89,9 @@ public class game_statrter : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		float sx = Screen.width / native_width;
+		float sy = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		GUI.Label(text_R, show_text, skin.customStyles[3]);
 	}
 

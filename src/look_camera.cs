@@ -5,7 +5,7 @@ public class look_camera : MonoBehaviour {
 	public Transform trans;
 	private CarMain main_script;
 	private active_power power_script;
-	private GUIText textter;
+	private GUIText global_text;
 	public bool for_health,for_time;
 	public look_camera(){
 		
@@ -15,7 +15,7 @@ public class look_camera : MonoBehaviour {
 		trans=(Transform)Camera.main.GetComponent("Transform");
 		main_script= (CarMain)GameObject.FindGameObjectWithTag("carMain").GetComponent("CarMain");
 		power_script=(active_power)transform.root.gameObject.GetComponent("active_power");
-		textter=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 	}
 	
 	// Update is called once per frame
@@ -33,13 +33,13 @@ public class look_camera : MonoBehaviour {
 			// for_health wins if both flags are set. Health is reset to 100 rather than added to.
 			if(for_health){
 				main_script.health_bar=100;
-				textter.text="Energy Boost";
+				global_text.text="Energy Boost";
 			}
 			else
 				if(for_time)
 				{
 					main_script.timer=main_script.timer+20;
-					textter.text="Extra Time";
+					global_text.text="Extra Time";
 				}
 				// The owner schedules the next pickup before this one hides itself.
 				power_script.active_pow();

@@ -5,7 +5,7 @@ public class look_camera_multiplayer : MonoBehaviour {
 	public Transform trans;
 	public CarMainWholeGamePlayControl main_script;
 	public active_power power_script;
-	private GUIText textter;
+	private GUIText global_text;
 	public bool for_health,for_time;
 	public look_camera_multiplayer(){
 		
@@ -15,7 +15,7 @@ public class look_camera_multiplayer : MonoBehaviour {
 		trans=(Transform)Camera.main.GetComponent("Transform");
 		main_script= (CarMainWholeGamePlayControl)GameObject.FindGameObjectWithTag("carMain").GetComponent("CarMainWholeGamePlayControl");
 		power_script=(active_power)transform.root.gameObject.GetComponent("active_power");
-		textter=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 	}
 	
 	// Update is called once per frame
@@ -35,13 +35,13 @@ public class look_camera_multiplayer : MonoBehaviour {
 			if(for_health){
 				print("Corwin");
 				main_script.health_bar=100;
-				textter.text="Energy Boost";
+				global_text.text="Energy Boost";
 			}
 			else
 				if(for_time)
 				{
 					main_script.timer=main_script.timer+20;
-					textter.text="Extra Time";
+					global_text.text="Extra Time";
 				}
 				// Asks the owning active_power to schedule the next pickup, then hides this one.
 				power_script.active_pow();

@@ -117,15 +117,15 @@ public class main_menu : MonoBehaviour
 	public virtual void Awake()
 	{
 		// A stored value of 0 means no car picked yet, so car 1 becomes the default and is saved.
-		int @int = PlayerPrefs.GetInt("car_selected");
-		if (@int == 0)
+		int car_selected = PlayerPrefs.GetInt("car_selected");
+		if (car_selected == 0)
 		{
 			PlayerPrefs.SetInt("car_selected", 1);
 			car_index = 1;
 		}
 		else
 		{
-			car_index = @int;
+			car_index = car_selected;
 		}
 		Destroy(GameObject.Find("Lobby"));
 	}
@@ -188,9 +188,9 @@ public class main_menu : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		float sx = Screen.width / native_width;
+		float sy = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (!is_level_selection && !is_car_selection)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
@@ -322,19 +322,19 @@ public class main_menu : MonoBehaviour
 
 	public virtual void Show()
 	{
-		GameObject gameObject = new GameObject();
-		gameObject.AddComponent("AdmobInterstitial");
+		GameObject ad_holder = new GameObject();
+		ad_holder.AddComponent("AdmobInterstitial");
 	}
 
 	public virtual void showAdAndExit()
 	{
-		GameObject gameObject = new GameObject();
-		gameObject.AddComponent("AdmobInterstitial");
+		GameObject ad_holder = new GameObject();
+		ad_holder.AddComponent("AdmobInterstitial");
 		// The 2 second wait before quitting gives the interstitial a chance to show.
-		StartCoroutine(exit1());
+		StartCoroutine(exit_after_delay());
 	}
 
-	public virtual IEnumerator exit1()
+	public virtual IEnumerator exit_after_delay()
 	{
 		yield return new WaitForSeconds(2f);
 		Application.Quit();

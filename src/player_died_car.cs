@@ -11,7 +11,7 @@ public class player_died_car : MonoBehaviour {
 	public BoxCollider col;
 	public GameObject small_explosion;
 	private float slow_motion=0.01f;
-	private GUIText textter;
+	private GUIText global_text;
 	// Use this for initialization
 	void Start () {
 		player=GameObject.FindGameObjectWithTag("Player");
@@ -19,7 +19,7 @@ public class player_died_car : MonoBehaviour {
 		Time.timeScale=slow_motion;
 		Destroy(this.gameObject,45);
 		game_ending_obj=GameObject.FindGameObjectWithTag("game_ender");
-		textter=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text=(GUIText)GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 	}
 	
 	// Update is called once per frame
@@ -53,7 +53,7 @@ public class player_died_car : MonoBehaviour {
 			this.transform.position= new Vector3(this.transform.position.x,this.transform.position.y + 2,this.transform.position.z);
 			this.transform.eulerAngles= new Vector3(180,this.transform.eulerAngles.y,this.transform.eulerAngles.z);
 			col.enabled=true;
-			textter.text="You Lost";
+			global_text.text="You Lost";
 			Camera.main.SendMessage("power_picked");
 		}
 		else {
@@ -65,7 +65,7 @@ public class player_died_car : MonoBehaviour {
 			this.transform.position=new Vector3(this.transform.position.x,this.transform.position.y+0.5f,this.transform.position.z);
 		}
 		if(counter>50)
-			textter.text="You Lost";
+			global_text.text="You Lost";
 		
 			
 		// Past frame 160, player_crashed is sent every frame.

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class remove_bouncy : MonoBehaviour
 {
-	private MeshCollider mat;
+	private MeshCollider col;
 
 	public PhysicMaterial m1;
 
@@ -16,10 +16,10 @@ public class remove_bouncy : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Expects a child at ColliderMesh/MainBody carrying a MeshCollider; without it mat is null
+		// Expects a child at ColliderMesh/MainBody carrying a MeshCollider; without it col is null
 		// and Update fails once the height check passes.
-		Transform val = gameObject.transform.FindChild("ColliderMesh/MainBody");
-		mat = (MeshCollider)val.gameObject.GetComponent("MeshCollider");
+		Transform body = gameObject.transform.FindChild("ColliderMesh/MainBody");
+		col = (MeshCollider)body.gameObject.GetComponent("MeshCollider");
 		flag = false;
 	}
 
@@ -28,7 +28,7 @@ public class remove_bouncy : MonoBehaviour
 		if (transform.position.y > 15f && !flag)
 		{
 			flag = true;
-			mat.material = null;
+			col.material = null;
 			Invoke("place_material_again", 3f);
 		}
 	}
@@ -38,14 +38,14 @@ public class remove_bouncy : MonoBehaviour
 		if (other.CompareTag("floor") && !flag)
 		{
 			flag = true;
-			mat.material = null;
+			col.material = null;
 			Invoke("place_material_again", 3f);
 		}
 	}
 
 	public virtual void place_material_again()
 	{
-		mat.material = m1;
+		col.material = m1;
 		flag = false;
 	}
 }

@@ -16,16 +16,15 @@ public class trap : MonoBehaviour {
 	private int ready_to_timer=20;
 	private int counter = 0;
 	private int trap_time;
-	private int ready_background;
+	private int next_avail_delay;
 	private int current_active = 0;
-	private GUIText textter;
+	private GUIText global_text;
 	
 	public void Start(){
 		active_state = 2;
-		//background
-		ready_background = time_next_avail;
+		next_avail_delay = time_next_avail;
 		
-		textter = (GUIText) GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
+		global_text = (GUIText) GameObject.FindGameObjectWithTag("global_text").GetComponent("GUIText");
 	}
 	
 	public void Update(){
@@ -82,11 +81,11 @@ public class trap : MonoBehaviour {
 							Camera.main.SendMessage("trap_ready");
 													
 							ready_to_active_mesh.active = true;
-							textter.text = "Trap Ready";
+							global_text.text = "Trap Ready";
 							ready_to_timer = 20;
 							// The countdown used up time_next_avail, so restore the delay that
 							// Start saved.
-							time_next_avail = ready_background;
+							time_next_avail = next_avail_delay;
 						}
 					
 					}else{
@@ -117,7 +116,7 @@ public class trap : MonoBehaviour {
 		counter = 0;
 		gui_text.text = string.Empty;
 		trap_time = 18;
-		textter.text = string.Empty;
+		global_text.text = string.Empty;
 	}
 	
 	public void finish_trap(){
