@@ -109,7 +109,7 @@ public class game_ended : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (results_shown)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), bg);
 			// Casting to int each frame truncates a step below one unit, so these temp counters
 			// may never move and are not displayed.
 			car_destroyed_temp = (int)Mathf.MoveTowards(car_destroyed_temp, car_destroyed, 200f * Time.deltaTime);

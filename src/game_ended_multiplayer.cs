@@ -138,7 +138,7 @@ public class game_ended_multiplayer : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (game_ended)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), bg);
 			// Casting to int each frame truncates the step, so a step under 1 never moves these
 			// counters; only the total below is drawn animated.
 			car_destroyed_temp = (int)Mathf.MoveTowards(car_destroyed_temp, car_destroyed, 200f * Time.deltaTime);

@@ -193,7 +193,7 @@ public class main_menu : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(sx, sy, 1f));
 		if (!is_level_selection && !is_car_selection)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), bg);
 			if (GUI.Button(playR, string.Empty, play))
 			{
 				// Car 2 is locked until at least 4 levels are cleared, so a locked choice falls
@@ -253,7 +253,7 @@ public class main_menu : MonoBehaviour
 		}
 		if (is_level_selection)
 		{
-			GUI.DrawTexture(new Rect(0f, 0f, 1280f, 800f), bg);
+			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), bg);
 			// Loop runs 1 to max_levels, so the level style array needs max_levels + 1 entries;
 			// index 0 is never used.
 			for (int i = 1; i <= max_levels; i++)
