@@ -45,7 +45,6 @@ public class player_died_car : MonoBehaviour {
 			
 			this.transform.eulerAngles= new Vector3(180,this.transform.eulerAngles.y,this.transform.eulerAngles.z);
 			col.enabled=false;
-			col.enabled=false;
 			this.transform.eulerAngles= new Vector3(180,0,0);
 			col.enabled=true;
 			completed=true;
